@@ -770,6 +770,7 @@ namespace Ixlelin.UserPanel
             objRetrieveEntity = new CriteriaRetrieve(typeof(WORDTLMEntity));
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("WO_DT", _Entity.WO_DT );
+            _DataPermission.TABLE_NAME = "WORDTLM";
             _DataPermission.UpdateCondition(objCondition);
             EntityObject objEntityObject = Trans.RetrieveEntity(objRetrieveEntity);
             if (objEntityObject != null)
