@@ -16,6 +16,10 @@ namespace Dot.StreamObject
 	/// </summary>
 	public class StreamContext
 	{
+		/// <summary>
+		/// The connection strings as configured when the process first asked for one.
+		/// </summary>
+		private static ConnectionStringSettingsCollection _ConnectionStrings = ConfigurationManager.ConnectionStrings;
 		private static Dictionary<string, List<string>> _Keys = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
 		private string _ConnectionString;
 		private NpgsqlConnection _Connection;
@@ -23,7 +27,7 @@ namespace Dot.StreamObject
 
 		public StreamContext(string cDbName)
 		{
-			_ConnectionString = ConfigurationManager.ConnectionStrings[cDbName].ConnectionString;
+			_ConnectionString = _ConnectionStrings[cDbName].ConnectionString;
 		}
 		public bool Writeable { get; set; }
 		/// <summary>

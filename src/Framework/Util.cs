@@ -33,6 +33,11 @@ namespace Ixlelin.Framework.Util
 	/// </summary>
 	public static class ZZGeneral
 	{
+		/// <summary>
+		/// The settings as configured when the process first asked for one.
+		/// </summary>
+		private static System.Collections.Specialized.NameValueCollection _AppSettings = ConfigurationManager.AppSettings;
+
 		public static string Base64Encoder(string cText)
 		{
 			return Convert.ToBase64String(Encoding.UTF8.GetBytes(cText));
@@ -49,7 +54,7 @@ namespace Ixlelin.Framework.Util
 		/// </summary>
 		public static string DbName()
 		{
-			return ConfigurationManager.AppSettings["DbName"];
+			return _AppSettings["DbName"];
 		}
 	}
 

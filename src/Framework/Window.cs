@@ -201,7 +201,7 @@ namespace Ixlelin.Framework.UI
 		{
 			if (!IsRender)
 				return;
-			bool isPickable = STATUS_CODE.Split(',').Contains(VIEW_STATUS_CODE);
+			bool isPickable = STATUS_CODE.Split(',').Contains(VIEW_STATUS_CODE == "" ? "VIEW" : VIEW_STATUS_CODE);
 			w.Write("<table class=\"grid\" id=\"{0}\"><tr><th></th>", AComponent.Encode(Name));
 			foreach (AttributeMapping oMapping in _Wxf.Columns)
 				w.Write("<th>{0}</th>", AComponent.Encode(oCaptions.Caption(UID_CODE, "lbl_" + oMapping.Name)));
