@@ -84,7 +84,7 @@ namespace Dot.StreamObject
 		{
 			EntityType = oType;
 		}
-		public Type EntityType { get; private set; }
+		internal Type EntityType { get; private set; }
 		public int Top { get; set; }
 		internal Condition Condition
 		{
