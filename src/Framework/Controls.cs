@@ -143,15 +143,11 @@ namespace Ixlelin.Framework.UI
 			if (oParts.Length != 2 || oParts[0] == "" || oParts[1] == "")
 				return "";
 			string cColumn = StreamContext.Column(oParts[1]);
-			w.Write("<datalist id=\"{0}_List\">", Encode(cName));
+			w.Write("<datalist id=\"{0}_List\">", AComponent.Encode(cName));
 			foreach (object[] oRow in oTrans.Query("SELECT DISTINCT " + cColumn + " FROM " + StreamContext.Column(oParts[0]) + " ORDER BY 1", new List<object>()))
-				w.Write("<option value=\"{0}\">", Encode(System.Convert.ToString(oRow[0])));
+				w.Write("<option value=\"{0}\">", AComponent.Encode(System.Convert.ToString(oRow[0])));
 			w.Write("</datalist>");
-			return Encode(cName) + "_List";
-		}
-		private static string Encode(string cText)
-		{
-			return AComponent.Encode(cText);
+			return AComponent.Encode(cName) + "_List";
 		}
 	}
 

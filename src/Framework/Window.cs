@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -118,108 +117,129 @@ namespace Ixlelin.Framework.UI
 	}
 
 	/// <summary>
-	/// The grid of a query (USQL_CODE): at most PageSize rows with the where clauses added,
-	/// the row whose key is Pointer_Value marked, each row picked by a click.
+	/// The page: one form posting back to itself with the state, tabs, toolbar, quick lookup,
+	/// messages, the form's fields and the grid.
 	/// </summary>
-	public class WebCellsPanel
+	public class Window
 	{
-		private List<Action<ZZQLite>> _Clauses = new List<Action<ZZQLite>>();
-		private Wxf _Wxf = new Wxf();
+		private const string SCRIPT = @"<script>
+function ZZPost(args, status, opts) {
+	var f = document.forms[0];
+	f.ZZEventArgs.value = args;
+	f.ZZEventStatus.value = status;
+	if (opts !== undefined) f.ZZEventOpts.value = opts;
+	f.submit();
+}
+function RefreshData(code, mode, field) {
+	var e = document.forms[0].elements[field];
+	if (e.value != e.defaultValue) ZZPost('DEFAULT', document.forms[0].ZZVIEW_STATUS_CODE.value);
+}
+</script><style>
+body { font-family: sans-serif; font-size: 14px; } th { text-align: left; font-weight: normal; color: #444; }
+.tabs span { padding: 4px 12px; border: 1px solid #999; } .tabs .active { background: #def; }
+.exceptions { color: #b00; } .must { color: #b00; } .xauth { color: #666; }
+.grid { border-collapse: collapse; } .grid td, .grid th { border: 1px solid #ccc; padding: 2px 6px; }
+.grid tr[onclick] { cursor: pointer; } .grid .current { background: #ffd; }
+</style>";
+		private WebPanels _Panels = new WebPanels();
+		private WebLookup _Lookup;
+		private XForm _XForm;
+		private WebCellsPanel _WxfPanel;
+		private WebBTNS _BTNS = new WebBTNS();
 
-		public string ZZMUKI_EDITION { get; set; } = "";
-		public string Name { get; set; } = "";
-		public string UID_CODE { get; set; } = "";
-		public string USQL_CODE { get; set; } = "";
-		public string STATUS_CODE { get; set; } = "";
-		public bool IsRender { get; set; }
-		public string DbName { get; set; } = "";
-		public int PageSize { get; set; }
-		public bool WxfLook_Up { get; set; }
-		public VContexts VIEW_STATUS { get; set; } = new VContexts();
 		public StreamContext Trans { get; set; }
+		public string ZZLiveBlock { get; set; } = "";
+		public string LOGON_LANG { get; set; } = "";
+		public string DbName { get; set; } = "";
+		public string UID_CODE { get; set; } = "";
+		public string Template { get; set; } = "";
 		public string VIEW_STATUS_CODE { get; set; } = "";
 		public string VIEW_STAGEU_CODE { get; set; } = "";
-		public string ZZEventArgs { get; set; } = "";
-		public string Pointer_Value { get; set; } = "";
+		public XStatus WindowsStatus { get; set; } = new XStatus();
+		public List<LogisticException> Exceptions { get; set; } = new List<LogisticException>();
 
+		#region Parts
+		public void AddPanels(WebPanels oPanels)
+		{
+			_Panels = oPanels;
+		}
+		public void AddLookUp(WebLookup oLookup)
+		{
+			_Lookup = oLookup;
+		}
+		public void AddWebForm(XForm oXForm)
+		{
+			_XForm = oXForm;
+		}
+		public void AddWxfPanel(WebCellsPanel oPanel)
+		{
+			_WxfPanel = oPanel;
+		}
+		public void AddToolBar(WebBTNS oBTNS)
+		{
+			_BTNS = oBTNS;
+		}
 		/// <summary>
-		/// The grid keeps no posted state of its own.
+		/// Loads the posted values of the panels, the quick lookup and the form's fields.
 		/// </summary>
 		public void OnInit(HttpContext objHttpContext)
 		{
-		}
-		public void AddSimpleWhereClause(string cTable, string cColumn, string cValue)
-		{
-			_Clauses.Add(q => q.AddSimpleWhereClause(cTable, cColumn, cValue));
-		}
-		public void AddXWhereClause(string cMode, string cColumns, string cText)
-		{
-			_Clauses.Add(q => q.AddXWhereClause(cMode, cColumns, cText));
-		}
-		/// <summary>
-		/// Runs the query into the grid's rows, each with its key (PK_DATA).
-		/// </summary>
-		public void Process()
-		{
-			ZZSQLStatement oStatement = new ZZSQLStatement();
-			oStatement.Trans = Trans;
-			oStatement.UID_CODE = UID_CODE;
-			oStatement.Restrict = PageSize;
-			oStatement.Process(USQL_CODE);
-			ZZQLite oZZQLite = oStatement.oZZQLite;
-			foreach (Action<ZZQLite> oClause in _Clauses)
-				oClause(oZZQLite);
-			oZZQLite.Make();
-			QueryRows oQuery = new QueryRows(Trans);
-			oQuery.CommandText = oZZQLite.SQLStatement;
-			oQuery.Top = PageSize;
-			oQuery.Open();
-			ZZCOLUMN oColumn = new ZZCOLUMN();
-			oColumn.Trans = Trans;
-			_Wxf.XDeclareStart();
-			oZZQLite.AttributeMappings.ForEach(_Wxf.XDeclare);
-			_Wxf.XDeclareFinal();
-			for (; !oQuery.EOF; oQuery.MoveNext())
+			HttpRequest oRequest = objHttpContext.Request;
+			foreach (string cName in oRequest.QueryString.AllKeys.Concat(oRequest.Form.AllKeys).Where(n => n != null))
+				if (_Panels.Tabs.Any(t => cName.StartsWith(t.Key + ".")))
+					_Panels.Values[cName] = oRequest[cName];
+			if (_Lookup != null)
 			{
-				_Wxf.AddNew();
-				List<string> oKeys = new List<string>();
-				for (int i = 0; i < _Wxf.Columns.Count; i++)
-				{
-					AttributeMapping oMapping = _Wxf.Columns[i];
-					_Wxf[oMapping.Name] = oQuery[i];
-					oColumn.getDefault(oMapping.TableName, oMapping.ColumnName);
-					if (oColumn.PK_COLUMN_BIT)
-						oKeys.Add(ZZGeneral.Base64Encoder(oMapping.ColumnName + "=" + oQuery[i]));
-				}
-				_Wxf.PK_DATA = string.Join("|", oKeys);
-				_Wxf.Update();
+				_Lookup.Text = oRequest[WebLookup.NAME] ?? _Lookup.Text;
+				_Lookup.XWebOption.Text = oRequest[_Lookup.XWebOption.Name] ?? _Lookup.XWebOption.Text;
 			}
-			oQuery.Close();
+			if (_XForm != null)
+				foreach (AComponent oComponent in _XForm.Components)
+					oComponent.Text = oRequest[oComponent.Name] ?? oComponent.Text;
 		}
+		#endregion
 
-		internal void Render(HtmlTextWriter w, ZZCaptions oCaptions)
+		#region Render
+		public void Render(HtmlTextWriter w)
 		{
-			if (!IsRender)
-				return;
-			bool isPickable = STATUS_CODE.Split(',').Contains(VIEW_STATUS_CODE == "" ? "VIEW" : VIEW_STATUS_CODE);
-			w.Write("<table class=\"grid\" id=\"{0}\"><tr><th></th>", AComponent.Encode(Name));
-			foreach (AttributeMapping oMapping in _Wxf.Columns)
-				w.Write("<th>{0}</th>", AComponent.Encode(oCaptions.Caption(UID_CODE, "lbl_" + oMapping.Name)));
-			w.Write("</tr>");
-			foreach (Dictionary<string, object> oRow in _Wxf.Rows)
+			string cVIEW_STATUS_CODE = VIEW_STATUS_CODE == "" ? "VIEW" : VIEW_STATUS_CODE;
+			ZZCaptions oCaptions = new ZZCaptions();
+			oCaptions.DbName = DbName;
+			oCaptions.LoadCaption();
+			w.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>{0}</title>{1}</head><body>", AComponent.Encode(UID_CODE), SCRIPT);
+			w.Write("<form method=\"post\" action=\"{0}.aspx\" onsubmit=\"return false\">", AComponent.Encode(UID_CODE));
+			WindowsStatus["IsPostBack"] = "1";
+			foreach (KeyValuePair<string, string> oValue in WindowsStatus.Values.Concat(_Panels.Values))
+				w.Write("<input type=\"hidden\" name=\"{0}\" value=\"{1}\">", AComponent.Encode(oValue.Key), AComponent.Encode(oValue.Value));
+			w.Write("<div class=\"tabs\">");
+			foreach (KeyValuePair<string, string> oTab in _Panels.Tabs)
+				w.Write(oTab.Key == UID_CODE ? "<span class=\"active\" onclick=\"ZZPost('RETRIEVE:ACTIVETAB','VIEW')\">{0}</span>" : "<span>{0}</span>", AComponent.Encode(oTab.Value));
+			w.Write("</div><p class=\"toolbar\">");
+			foreach (VContexts oButton in _BTNS.Buttons.Where(b => b["VIEW_STATUS_CODE"].Split(',').Contains(cVIEW_STATUS_CODE)))
+				w.Write("<button type=\"button\" id=\"btn_{0}\" onclick=\"ZZPost('{1}','{2}')\">{3}</button> ", AComponent.Encode(oButton["BTN_CODE"]),
+					AComponent.Encode(oButton["EVENT_ARGS"]), AComponent.Encode(oButton["EVENT_STATUS"]), AComponent.Encode(oCaptions.Caption(UID_CODE, oButton["LABEL_ID"])));
+			w.Write("</p>");
+			if (_Lookup != null && cVIEW_STATUS_CODE == "VIEW")
 			{
-				string cPK_DATA = (string)oRow["PK_DATA"];
-				bool isCurrent = cPK_DATA == Pointer_Value;
-				w.Write("<tr{0}{1}><td>{2}</td>", isCurrent ? " class=\"current\"" : "",
-					isPickable ? " onclick=\"ZZPost('RETRIEVE:PICKUP','VIEW','" + AComponent.Encode(cPK_DATA) + "')\"" : "", isCurrent ? "&#9654;" : "");
-				foreach (AttributeMapping oMapping in _Wxf.Columns)
-				{
-					object oValue = oRow[oMapping.Name];
-					w.Write("<td>{0}</td>", AComponent.Encode(oValue is DateTime ? ((DateTime)oValue).ToString("yyyy/MM/dd") : Convert.ToString(oValue, CultureInfo.InvariantCulture)));
-				}
-				w.Write("</tr>");
+				w.Write("<p class=\"lookup\">");
+				_Lookup.XWebOption.Render(w);
+				w.Write(" <input type=\"text\" name=\"{0}\" value=\"{1}\"> <button type=\"button\" onclick=\"ZZPost('RETRIEVE:LOOKUP','VIEW')\">{2}</button></p>",
+					WebLookup.NAME, AComponent.Encode(_Lookup.Text), AComponent.Encode(oCaptions.Caption(UID_CODE, "btn_FIND")));
 			}
-			w.Write("</table>");
+			w.Write("<ul class=\"exceptions\">");
+			foreach (LogisticException oException in Exceptions)
+			{
+				string cCaption = oCaptions.Caption(UID_CODE, oException.Logistic);
+				w.Write("<li>{0} {1}{2} {3}</li>", AComponent.Encode(oException.Name), AComponent.Encode(oException.Logistic),
+					cCaption == oException.Logistic ? "" : ": " + AComponent.Encode(cCaption), AComponent.Encode(oException.Refx));
+			}
+			w.Write("</ul>");
+			if (_XForm != null)
+				_XForm.Render(w, cVIEW_STATUS_CODE);
+			if (_WxfPanel != null)
+				_WxfPanel.Render(w, oCaptions);
+			w.Write("</form></body></html>");
 		}
+		#endregion
 	}
 }

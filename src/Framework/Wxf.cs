@@ -42,7 +42,6 @@ namespace Ixlelin.Framework
 		/// </summary>
 		public object this[string cName]
 		{
-			get { return _Row[cName]; }
 			set { _Row[cName] = value; }
 		}
 		/// <summary>
@@ -50,7 +49,6 @@ namespace Ixlelin.Framework
 		/// </summary>
 		public string PK_DATA
 		{
-			get { return (string)_Row["PK_DATA"]; }
 			set { _Row["PK_DATA"] = value; }
 		}
 		/// <summary>
