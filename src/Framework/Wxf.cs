@@ -12,7 +12,7 @@ namespace Ixlelin.Framework
 		private Dictionary<string, object> _Row;
 
 		internal List<AttributeMapping> Columns { get; private set; } = new List<AttributeMapping>();
-		internal List<Dictionary<string, object>> Rows { get; private set; } = new List<Dictionary<string, object>>();
+		public List<Dictionary<string, object>> Rows { get; private set; } = new List<Dictionary<string, object>>();
 
 		#region Declare
 		public void XDeclareStart()
