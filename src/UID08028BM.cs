@@ -357,7 +357,7 @@ namespace Ixlelin.UserPanel
 
             QueryRows Query = new QueryRows(this.Trans);
             Query.CommandText = ZZQLite.SQLStatement;
-            Query.Top = 10;
+            Query.Top = ZZStatement.Restrict;
             Query.Open();
 
             Wxf oWxf = new Wxf();

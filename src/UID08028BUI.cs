@@ -76,10 +76,9 @@ namespace Ixlelin.UserPanel
 					_XEventArgs.Data["LOOKUP_DATA"] = _UID08028BV.ZZLookup;
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "WO_DT";
 					_UID08028BV.ZZPanels["UID08028B", "lookup"] = _UID08028BV.ZZLookup;
-					// Without a chosen column the stored "column" entry gets the lookup text
-					// itself, not "WO_DT", so a later ACTIVETAB restores that text as the web
-					// option.
-					_UID08028BV.ZZPanels["UID08028B", "column"] = _UID08028BV.ZZLookup;
+					// Without a chosen column the stored "column" entry is "WO_DT", the column
+					// searched, so a later ACTIVETAB restores it as the web option.
+					_UID08028BV.ZZPanels["UID08028B", "column"] = "WO_DT";
 				}
 			}
 			//--WEB PICK UP--
@@ -222,8 +221,8 @@ namespace Ixlelin.UserPanel
 		}
 
 		/// <summary>
-		/// Unlike the other actions this never commits; any writes by UserDefine are left to the
-		/// transaction Process closes.
+		/// Like the other actions this commits the writes of UserDefine when it reports no
+		/// exceptions; otherwise Process closes the transaction without them.
 		/// </summary>
 		public override void OnUserDef(string cAction_Code, string cDefined_Code)
 		{
@@ -238,6 +237,7 @@ namespace Ixlelin.UserPanel
 			UID08028BE objEntity = _UID08028BM.UserDefine(_XEventArgs, _UID08028BV.Entity);
 			if (objEntity.Exceptions.Count == 0)
 			{
+				Trans.Commit();
 				_UID08028BV.Entity = objEntity;
 				_UID08028BV.ZZVIEW_STATUS_CODE = _UID08028BV.ZZEventStatus; //used by askPageActiveMode()
 				_UID08028BV.ZZVIEW_STAGEU_CODE = _UID08028BV.ZZEventStage; //WxfPage Used in WxfPageFixedMode()

@@ -601,18 +601,17 @@ namespace Ixlelin.UserPanel
 			foreach (VContexts cElect in cObjZZCDF.ZZCDFS)
 			{
 				AComponent oWebT2 ;
-			// The date type is read from CDF_TP_CODE, while the checkbox and float choices test
-			// CDF_CODE, the same value used to build the control name below; a field whose code is
-			// "L" or "N" gets those controls whatever its type.
+			// The control follows the field's type, CDF_TP_CODE: "D" a date box, "L" a checkbox,
+			// "N" a float box, any other a text box.
 			if (cElect.getValue("CDF_TP_CODE") == "D") 
 			{
 				oWebT2 = new WebDateBox();
 			} 
-			else if (cElect.getValue("CDF_CODE") == "L") 
+			else if (cElect.getValue("CDF_TP_CODE") == "L") 
 			{
 				oWebT2 = new WebCheckBox();	
 			} 
-			else if (cElect.getValue("CDF_CODE") == "N") 
+			else if (cElect.getValue("CDF_TP_CODE") == "N") 
 			{
 				oWebT2 = new WebFloatBox();
 			} 

@@ -97,6 +97,10 @@ namespace Ixlelin.UserPanel.Tests
 			Assert.Equal(1, Rows(cPage));
 			cPage = Post(cPage, "RETRIEVE:ACTIVETAB", "VIEW", "Txt_Quick_Data", "");
 			Assert.Equal("test run", Field(cPage, "Txt_Quick_Data"));
+			// Without a chosen column the lookup searches the line key, and so does the next one.
+			cPage = Post(cPage, "RETRIEVE:LOOKUP", "VIEW", "Txt_Quick_Field", "", "Txt_Quick_Data", "WO20261200010002");
+			cPage = Post(cPage, "RETRIEVE:ACTIVETAB", "VIEW", "Txt_Quick_Data", "");
+			Assert.Equal("WO20261200010003", Line(Post(cPage, "RETRIEVE:LOOKUP", "VIEW", "Txt_Quick_Data", "0003")));
 			Db.Run("UPDATE ZZSETTING SET SETTING_VALUE = 'NO' WHERE SETTING_NAME = 'ZZLOOKUP_ANY_COLUMN'");
 			cPage = Request(OPEN);
 			Assert.Contains("<select name=\"Txt_Quick_Field\">", cPage);
@@ -176,6 +180,8 @@ namespace Ixlelin.UserPanel.Tests
 			string cPage = Post(Request(OPEN), "DEFAULT", "ADDNEW");
 			Assert.Contains("name=\"Txt_CDF_COLOR\"", cPage);
 			Assert.Contains("Colour", cPage);
+			Db.Run("INSERT INTO ZZCDF (UID_CODE, CDF_CODE, CDF_TP_CODE, ORDINAL) VALUES ('UID08028B', 'DONE', 'L', 118600)");
+			Assert.Contains("<input type=\"checkbox\" name=\"Txt_CDF_DONE\"", Post(Request(OPEN), "DEFAULT", "ADDNEW"));
 			Assert.Contains("<datalist id=\"Txt_WORDTLM_ITEM_NO_List\"><option value=\"BRG-6205\">", cPage);
 			Assert.Contains("<option value=\"H03\"></datalist>", cPage);
 		}
