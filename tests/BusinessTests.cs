@@ -199,7 +199,7 @@ namespace Ixlelin.UserPanel.Tests
 			Assert.Single(oWxf.Rows);
 			Assert.Equal(ZZGeneral.Base64Encoder("WO_DT=WO20261200010003"), oWxf.Rows[0]["PK_DATA"]);
 			Assert.Equal("Engine oil", oWxf.Rows[0]["ITEM_NAME01"]);
-			// More rows than ten reach the grid when more are asked for.
+			// Search gives more than ten rows when more are asked for.
 			Db.Run("INSERT INTO WORDTLM (WO_DT, WO_NO, SERIAL_NO, ITEM_NO, WO_REQ_QTY) SELECT @p0 || LPAD(n::text, 4, '0'), @p0, n, 'OIL-15W', 1 FROM generate_series(4, 12) n", WO1);
 			oArgs = new XEventArgs { Top = 11 };
 			oArgs.Data["T1"] = "WORDTLM.WO_NO";
