@@ -363,9 +363,8 @@ namespace Ixlelin.UserPanel
             Wxf oWxf = new Wxf();
 
             oWxf.XDeclareStart();
-            foreach (AttributeMapping oPassAttributeMapping in ZZQLite.AttributeMappings)
+            foreach (AttributeMapping objAttributeMapping in ZZQLite.AttributeMappings)
             {
-                AttributeMapping objAttributeMapping = oPassAttributeMapping;
                 oWxf.XDeclare(objAttributeMapping);
             }
 			oWxf.XDeclareFinal();
@@ -380,9 +379,8 @@ namespace Ixlelin.UserPanel
                 sPK_DATA = "";
                 oWxf.AddNew();
                 int iColumn = 0;
-                foreach (AttributeMapping oPassAttributeMapping in ZZQLite.AttributeMappings)
+                foreach (AttributeMapping objAttributeMapping in ZZQLite.AttributeMappings)
                 {
-                     AttributeMapping objAttributeMapping = oPassAttributeMapping;
                      object oRowData = Query[iColumn];
                      oWxf[objAttributeMapping.Name] = oRowData;
 
