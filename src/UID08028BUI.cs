@@ -307,7 +307,6 @@ namespace Ixlelin.UserPanel
 			// copied from it below.
 			_UID08028BV.OnInit(objHttpContext);
 			base.DbName = _UID08028BV.DbName;
-			base.DbName = _UID08028BV.DbName;
 			base.ZZEventArgs = _UID08028BV.ZZEventArgs;
 			base.ZZVIEW_STATUS_CODE = _UID08028BV.ZZVIEW_STATUS_CODE;
 			_UID08028BM.ZZLOGON_ID = _UID08028BV.ZZLOGON_ID;
